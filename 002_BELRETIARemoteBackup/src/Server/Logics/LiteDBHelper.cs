@@ -21,7 +21,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
                 return new LiteDatabase(new ConnectionString()
                 {
                     Filename = AppDomain.CurrentDomain.BaseDirectory + "ServerDb.dll",
-                    Password = "<DATABASE_PASSWORD>"
+                    Password = "YOUR_DB_PASSWORD"
                 });
             }
             catch (Exception ex)

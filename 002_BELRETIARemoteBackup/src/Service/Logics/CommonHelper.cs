@@ -22,7 +22,7 @@ namespace BELRETIA.RemoteBackup.Service.Logics
         {
             try
             {
-                return EncryptHelper.DESEncode(RsaHelper.RSAEncrypt(param, Resources.RemoteRsaPublickey), Resources.RemoteDesKey);
+                return EncryptHelper.DESEncode(RsaHelper.RSAEncrypt(Resources.RemoteRsaPublickey, param), Resources.RemoteDesKey);
             }
             catch (Exception)
             {
