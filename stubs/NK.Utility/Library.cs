@@ -95,7 +95,7 @@ namespace NK.Utility.Library
         {
             try
             {
-                File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "Log" + DateTime.Now.ToString("yyyyMMdd") + ".txt",
+                File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log" + DateTime.Now.ToString("yyyyMMdd") + ".txt"),
                     DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + text + Environment.NewLine);
             }
             catch (Exception)

@@ -18,7 +18,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
         /// <summary>
         /// 远程服务器地址
         /// </summary>
-        public static string BELRETIAServerHost { get { return "backup-center.example"; } }
+        public static string BELRETIAServerHost { get { return System.Configuration.ConfigurationManager.AppSettings["BELRETIAServerHost"]; } }
 
         /// <summary>
         /// 远程服务器API名称
