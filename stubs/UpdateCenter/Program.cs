@@ -6,8 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
 
 namespace UpdateCenter
 {
@@ -55,7 +55,7 @@ namespace UpdateCenter
             {
                 using (var reader = new StreamReader(context.Request.InputStream))
                 {
-                    var number = int.Parse(HttpUtility.ParseQueryString(reader.ReadToEnd())["number"]);
+                    var number = int.Parse(Regex.Match(reader.ReadToEnd(), @"(^|&)number=(\d+)").Groups[2].Value);
                     var newest = Directory.GetFiles(folder, "*.zip")
                         .Select(f => Path.GetFileNameWithoutExtension(f))
                         .Where(n => n.All(char.IsDigit) && int.Parse(n) > number)

@@ -5,7 +5,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using System.Web;
 using BELRETIA.RemoteBackup.Server.Logics;
 using BELRETIA.RemoteBackup.Service.Logics.Models;
 using Newtonsoft.Json;
@@ -92,10 +91,16 @@ namespace BELRETIA.RemoteBackup.Service.Logics
 
         private static string SyncFileRequest(HttpListenerRequest request)
         {
+            var form = new NameValueCollection();
             using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
             {
-                return JsonConvert.SerializeObject(SyncFile(HttpUtility.ParseQueryString(reader.ReadToEnd())));
+                foreach (var pair in reader.ReadToEnd().Split('&'))
+                {
+                    var parts = pair.Split(new[] { '=' }, 2);
+                    form.Add(WebUtility.UrlDecode(parts[0]), parts.Length > 1 ? WebUtility.UrlDecode(parts[1]) : string.Empty);
+                }
             }
+            return JsonConvert.SerializeObject(SyncFile(form));
         }
 
         /// <summary>
