@@ -115,9 +115,12 @@ namespace BELRETIA.RemoteBackup.Service.Logics
                 info.FileLength = long.Parse(form["FileLength"]);
                 info.PartCount = int.Parse(form["PartCount"]);
                 info.FileMd5 = form["FileMd5"];
+                if (!CommonHelper.VerifyTimestamp(CommonHelper.DeCodeRequestParam(form["timestamp"])))
+                {
+                    return info;
+                }
                 var config = LiteDBHelper.GetServerConfig();
-                if (!CommonHelper.VerifyTimestamp(CommonHelper.DeCodeRequestParam(form["timestamp"]))
-                    || config == null || string.IsNullOrEmpty(config.BackUpPath))
+                if (config == null || string.IsNullOrEmpty(config.BackUpPath))
                 {
                     return info;
                 }
