@@ -127,7 +127,8 @@ namespace BELRETIA.RemoteBackup.Service.Logics
                 var partIndex = int.Parse(form["PartIndex"]);
                 var data = Convert.FromBase64String(form["data"]);
                 var file = Path.Combine(config.BackUpPath, info.FileName);
-                using (var stream = new FileStream(file + ".tmp", partIndex == 0 ? FileMode.Create : FileMode.Append))
+                var tempFile = file + ".tmp";
+                using (var stream = new FileStream(tempFile, partIndex == 0 ? FileMode.Create : FileMode.Append))
                 {
                     stream.Write(data, 0, data.Length);
                 }
@@ -136,15 +137,15 @@ namespace BELRETIA.RemoteBackup.Service.Logics
                     info.state = "BeginSyncFile";
                     return info;
                 }
-                if (new FileInfo(file + ".tmp").Length == info.FileLength && GetFileMd5(file + ".tmp") == info.FileMd5)
+                if (new FileInfo(tempFile).Length == info.FileLength && GetFileMd5(tempFile) == info.FileMd5)
                 {
                     File.Delete(file);
-                    File.Move(file + ".tmp", file);
+                    File.Move(tempFile, file);
                     info.state = "FinishSyncFile";
                 }
                 else
                 {
-                    File.Delete(file + ".tmp");
+                    File.Delete(tempFile);
                 }
             }
             catch (Exception ex)
