@@ -89,6 +89,8 @@ namespace BELRETIA.RemoteBackup.Tests
             Send("bad.bak", file, Md5(file), CommonHelper.CreateTimestamp(), 0, new byte[] { 1, 2 });
             Assert.Equal("SyncFileError", Send("bad.bak", file, Md5(new byte[0]), CommonHelper.CreateTimestamp(), 1, new byte[] { 3, 4 }));
             Assert.Equal("SyncFileError", Send("old.bak", file, Md5(file), CommonHelper.EnCodeRequestParam("2020"), 0, file));
+            var hourAgo = "BELRETIA" + (long.Parse(DateHelper.GetTimeStamp()) - 3600) + "xj";
+            Assert.Equal("SyncFileError", Send("old.bak", file, Md5(file), CommonHelper.EnCodeRequestParam(hourAgo), 0, file));
             Assert.Empty(Directory.GetFiles(backUpPath));
         }
 
@@ -100,6 +102,8 @@ namespace BELRETIA.RemoteBackup.Tests
             var sign = ServiceHelper.RsaSign("SyncFile");
             Assert.True(CommonHelper.VerifySign("SyncFile", sign));
             Assert.False(CommonHelper.VerifySign("SyncFile2", sign));
+            Assert.True(CommonHelper.VerifyTimestamp(ServiceHelper.CreateTimestamp()));
+            Assert.False(CommonHelper.VerifyTimestamp("BELRETIA" + (long.Parse(DateHelper.GetTimeStamp()) - 3600) + "xj"));
         }
     }
 }

@@ -84,18 +84,20 @@ namespace BELRETIA.RemoteBackup.Server
                 InstallUtilService();
                 //开启服务
                 ServiceController sevice = new ServiceController("BELRETIARemoteBackUpService");
+                var timeout = TimeSpan.FromSeconds(30);
                 if (sevice.Status == ServiceControllerStatus.Paused
                  || sevice.Status == ServiceControllerStatus.PausePending
                  || sevice.Status == ServiceControllerStatus.Stopped
                  || sevice.Status == ServiceControllerStatus.StopPending)
                 {
-                    sevice.Start();
-                    sevice.WaitForStatus(ServiceControllerStatus.Running);
+                    if (sevice.Status == ServiceControllerStatus.StopPending) sevice.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                    if (sevice.Status == ServiceControllerStatus.Stopped) sevice.Start(); else sevice.Continue();
+                    sevice.WaitForStatus(ServiceControllerStatus.Running, timeout);
                 }
                 else if (sevice.Status == ServiceControllerStatus.ContinuePending
                   || sevice.Status == ServiceControllerStatus.StartPending)
                 {
-                    sevice.WaitForStatus(ServiceControllerStatus.Running);
+                    sevice.WaitForStatus(ServiceControllerStatus.Running, timeout);
                 }
                 return true;
             }

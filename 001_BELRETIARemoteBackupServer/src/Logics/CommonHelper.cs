@@ -57,7 +57,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
         }
 
         /// <summary>
-        /// 验证时间戳的合法性
+        /// 验证时间戳的合法性（与当前时间相差 5 分钟以内）
         /// </summary>
         /// <param name="timestamp"></param>
         /// <returns></returns>
@@ -65,7 +65,10 @@ namespace BELRETIA.RemoteBackup.Server.Logics
         {
             try
             {
-                if (timestamp.StartsWith("BELRETIA")&&timestamp.EndsWith("xj")&&timestamp.Length>13)
+                long time;
+                if (timestamp.StartsWith("BELRETIA")&&timestamp.EndsWith("xj")&&timestamp.Length>13
+                    && long.TryParse(timestamp.Substring(8, timestamp.Length - 10), out time)
+                    && Math.Abs(long.Parse(DateHelper.GetTimeStamp()) - time) <= 300)
                 {
                     return  true;
                 }

@@ -21,6 +21,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
             }
             catch (Exception ex)
             {
+                Log.WriteLog("打开数据库出错:" + ex.Message, false);
                 return null;
             }
         }
@@ -56,6 +57,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
             }
             catch (Exception ex)
             {
+                Log.WriteLog("读取配置信息出错:" + ex.Message, false);
                 return null;
             }
             finally
@@ -85,6 +87,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
             }
             catch (Exception ex)
             {
+                Log.WriteLog("保存配置信息出错:" + ex.Message, false);
                 return false;
             }
             finally

@@ -1,4 +1,5 @@
 using LiteDB;
+using NK.Utility.Library;
 using NK.Utility.WinForm.Library;
 using System;
 using BELRETIA.RemoteBackup.Server.Logics.Models;
@@ -26,6 +27,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
             }
             catch (Exception ex)
             {
+                Log.WriteLog("打开数据库出错:" + ex.Message, false);
                 return null;
             }
         }
@@ -58,6 +60,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
             }
             catch (Exception ex)
             {
+                Log.WriteLog("读取配置信息出错:" + ex.Message, false);
                 return null;
             }
             finally
@@ -84,6 +87,7 @@ namespace BELRETIA.RemoteBackup.Server.Logics
             }
             catch (Exception ex)
             {
+                Log.WriteLog("保存配置信息出错:" + ex.Message, false);
                 return false;
             }
             finally

@@ -51,7 +51,10 @@ namespace BELRETIA.RemoteBackup.Service.Logics
         {
             try
             {
-                if (timestamp.StartsWith("BELRETIA") && timestamp.EndsWith("xj") && timestamp.Length > 13)
+                long time;
+                if (timestamp.StartsWith("BELRETIA") && timestamp.EndsWith("xj") && timestamp.Length > 13
+                    && long.TryParse(timestamp.Substring(8, timestamp.Length - 10), out time)
+                    && Math.Abs(long.Parse(DateHelper.GetTimeStamp()) - time) <= 300)
                 {
                     return true;
                 }
