@@ -38,9 +38,7 @@ namespace BELRETIA.RemoteBackup.Service.Logics
         {
             try
             {
-                string result = DateHelper.GetTimeStamp();
-                result = "BELRETIA" + result + "xj";
-                return result;
+                return "BELRETIA" + DateHelper.GetTimeStamp() + "xj";
             }
             catch (Exception e)
             {
